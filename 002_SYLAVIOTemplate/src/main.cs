@@ -18,6 +18,11 @@ namespace SYLAVIO_Template
 		/// </summary>
 		Eclr.File _fp = null;
 
+		/// <summary>
+		/// ReadLine이 다음에 읽을 파일 위치
+		/// </summary>
+		uint readStartIndex = 0;
+
 		public FileAccesser(string path)
 		{
 			fileName = new IecString80();
@@ -50,7 +55,6 @@ namespace SYLAVIO_Template
 
 			// 문자열 복사
 			IecStringEx.Copy(&pSrc[startIndex], ref dst.s);
-			dst.s.currentLength = (short)(beforeLength - 1 - preLength);
 
 			return preLength;
 		}
@@ -138,7 +142,6 @@ namespace SYLAVIO_Template
         {
 			IecString80 tempBuf;
             uint readLength = 0;
-            uint readStartIndex = 0;
             int readBufferIndex = 0;
 
 			if (IsOpened() == false)
@@ -162,7 +165,7 @@ namespace SYLAVIO_Template
                 if (*tempBuf.s.GetIecString() == 13)
                 {
 					// LF 시작값 찾기 위해 한번 더 읽기
-                    _fp.Read((void*)tempBuf.s.GetIecString(), readStartIndex, 1);
+                    readStartIndex += (uint)_fp.Read((void*)tempBuf.s.GetIecString(), readStartIndex, 1);
                     
 					// LF 이면 읽기를 종료 시킴
 					if (*tempBuf.s.GetIecString() == 10)

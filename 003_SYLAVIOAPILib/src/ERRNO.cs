@@ -177,6 +177,10 @@ namespace SYLAVIO_APILib
 		THIS_PROCESS = (byte)1U,
 		ROOT_PROCESS = (byte)3U,
 	}
+	public enum ADDRESS : byte
+	{
+		RT_ADDRESS_BOTH,
+	}
 	public enum HandleType : ushort
 	{
 		INVALID_TYPE = (ushort)0U,
