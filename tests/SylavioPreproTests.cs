@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 public class SylavioPreproTests
@@ -35,7 +36,7 @@ public class SylavioPreproTests
 
 		string[] lines = Scan(program, src, log).Split('\n', StringSplitOptions.RemoveEmptyEntries);
 
-		Assert.Matches(@"^===== \d{4}/\d\d/\d\d \d\d:\d\d:\d\d \[" + src + @"\] =====$", lines[0]);
+		Assert.Matches(@"^===== \d{4}/\d\d/\d\d \d\d:\d\d:\d\d \[" + Regex.Escape(src) + @"\] =====$", lines[0]);
 		Assert.Equal(new[] { "a.cs(1):[foo]:\tint foo = 1;", "a.cs(3):[bar]:\tbar(foo); // 日本", "b.cs(2):[bar]:\tbar x;" }, lines[1..]);
 
 		File.WriteAllText(Path.Combine(src, "a.cs"), "int foobar;\n");
