@@ -79,11 +79,12 @@ namespace Eclr.Natives
 		public static void ctor(object self, IecString80 lpszProc, IecString80 lpszMem)
 		{
 			Segment seg = segments.GetOrCreateValue(self);
+			string name = Name(lpszMem);
 
 			lock (catalogue)
 			{
-				if (catalogue.TryGetValue(Name(lpszMem), out seg.ptr))
-					seg.name = Name(lpszMem);
+				if (catalogue.TryGetValue(name, out seg.ptr))
+					seg.name = name;
 				else
 					seg.err = ENOENT;
 			}
