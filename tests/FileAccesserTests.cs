@@ -29,11 +29,13 @@ public class FileAccesserTests
 	[Fact]
 	public void ReadLine_returns_the_lines_one_after_another_then_0()
 	{
-		FileAccesser file = OpenFile("12,34\r\nab\r\nlast line");
+		FileAccesser file = OpenFile("12,34\r\n" + new string('x', 90) + "\r\nab\r\nlast line");
 		IecString80 line = null;
 
 		Assert.Equal(5, file.ReadLine(ref line));
 		Assert.Equal("12,34", Text(line));
+		Assert.Equal(80, file.ReadLine(ref line));
+		Assert.Equal(new string('x', 80), Text(line));
 		Assert.Equal(2, file.ReadLine(ref line));
 		Assert.Equal("ab", Text(line));
 		Assert.Equal(9, file.ReadLine(ref line));

@@ -12,8 +12,9 @@ public class ProgramCycleTests
 	{
 		string root = Directory.CreateTempSubdirectory().FullName;
 		Directory.CreateDirectory(Path.Combine(root, "Work"));
-		int Cell(int row, int column) => row == 4 && column == 5 ? 0 : row * 100 + column + 1;
-		var lines = Enumerable.Range(0, 10).Select(row => string.Join(",", Enumerable.Range(0, 10).Select(column => row == 4 && column == 5 ? "" : Cell(row, column).ToString())));
+		// Row 4 has an empty field and row 7 only nine fields: both give 0.
+		int Cell(int row, int column) => (row, column) is (4, 5) or (7, 9) ? 0 : row * 100 + column + 1;
+		var lines = Enumerable.Range(0, 10).Select(row => string.Join(",", Enumerable.Range(0, row == 7 ? 9 : 10).Select(column => row == 4 && column == 5 ? "" : Cell(row, column).ToString())));
 		File.WriteAllText(Path.Combine(root, "Work", "SYLAVIO_Test.csv"), string.Join("\r\n", lines) + "\r\n");
 		Environment.SetEnvironmentVariable("ECLR_ROOT", root);
 

@@ -74,9 +74,10 @@ namespace SYLAVIO_Template
 					// 동적 할당 해제
 					fileName.rctor();
 
-					// 파일 열리지 않음
-					_fp.IsReserved = true;
-					_fp.IsUsed = true;
+					// 파일 열리지 않음, 슬롯 반환
+					_fp.IsReserved = false;
+					_fp.IsUsed = false;
+					_fp = null;
 					return false;
 				}
 			}
@@ -122,10 +123,9 @@ namespace SYLAVIO_Template
             if (IsOpened() == false)
                 return buf;
 
-            if (startIndex > length)
+            if (length > buf.s.maximumLength)
                 return buf;
 
-			// 버퍼 사이즈 확인 필요
 			readLength = (short)_fp.Read((void*)buf.s.GetIecString(), startIndex, length);
 
             // 리턴
@@ -165,15 +165,22 @@ namespace SYLAVIO_Template
                 if (*tempBuf.s.GetIecString() == 13)
                 {
 					// LF 시작값 찾기 위해 한번 더 읽기
-                    readStartIndex += (uint)_fp.Read((void*)tempBuf.s.GetIecString(), readStartIndex, 1);
+                    readLength = (uint)_fp.Read((void*)tempBuf.s.GetIecString(), readStartIndex, 1);
                     
 					// LF 이면 읽기를 종료 시킴
 					if (*tempBuf.s.GetIecString() == 10)
+					{
+						readStartIndex += readLength;
                         break;
+					}
+
+					// LF 가 아니면 CR 을 넣고, 읽은 문자는 다음에 다시 읽음
+					*tempBuf.s.GetIecString() = 13;
                 }
 
-                // 버퍼에 읽은 문자를 넣어줌
-                buffer.s.GetIecString()[readBufferIndex++] = *tempBuf.s.GetIecString();
+                // 버퍼에 읽은 문자를 넣어줌 (최대 길이를 넘는 문자는 버림)
+				if (readBufferIndex < buffer.s.maximumLength)
+					buffer.s.GetIecString()[readBufferIndex++] = *tempBuf.s.GetIecString();
             }
 
 			// 마지막 길이에 NULL 문자 넣어줌
@@ -227,7 +234,7 @@ namespace SYLAVIO_Template
             if (arrayCount != 0)
                 preLength += (str[arrayCount - 1].s.currentLength + 1);   // null 1 byte
 
-            preLength = ExtractIecString(ref str[arrayCount], spilitPositionPoint, preLength, pStr, csvStr.s.currentLength + 1);
+            preLength = ExtractIecString(ref str[arrayCount], spilitPositionPoint, preLength, pStr, csvStr.s.currentLength);
 
             return true;
         }
@@ -274,7 +281,7 @@ namespace SYLAVIO_Template
 			if (arrayCount != 0)
 				preLength += (str[arrayCount - 1].s.currentLength + 1);   // null 1 byte
 
-			preLength = ExtractIecString(ref str[arrayCount], spilitPositionPoint, preLength, pStr, csvStr.s.currentLength + 1);
+			preLength = ExtractIecString(ref str[arrayCount], spilitPositionPoint, preLength, pStr, csvStr.s.currentLength);
 
 			// Point번째 값만 돌려줌
 			GetData = str[Point];
@@ -380,7 +387,8 @@ namespace SYLAVIO_Template
 				// 형변환
 				for (int i = 0; i < arraySize; i++)
 				{
-					CRTC.pData[CSVIndex * arraySize + i] = (int)(Eclr.Helper.StoI(SpiData[i].s.GetIecString(), bufFormat.s.GetIecString()));
+					// 없는 필드는 0
+					CRTC.pData[CSVIndex * arraySize + i] = (SpiData[i] == null) ? 0 : (int)(Eclr.Helper.StoI(SpiData[i].s.GetIecString(), bufFormat.s.GetIecString()));
 				}
 
 				CSVIndex++;

@@ -62,6 +62,12 @@ namespace SylavioPrepro
                 }
             }
 
+            // A list of blank lines has no word to find, so no log is written.
+            if( strTargetSample == "" ){
+                Close();
+                return;
+            }
+
             // Each nonblank list line becomes one \b-bounded alternative, so only whole words hit.
             // For example, "foo" and "bar" give (\bfoo\b|\bbar\b). Lines go in as regex text
             // unchanged.

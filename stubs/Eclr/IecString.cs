@@ -44,8 +44,7 @@ namespace System.Iec61131Lib
 		public unsafe IecString80()
 		{
 			s.maximumLength = 80;
-			// FileAccesser writes up to two bytes past maximumLength
-			s.buffer = Eclr.Natives.Memory.Alloc((uint)s.maximumLength + 3);
+			s.buffer = Eclr.Natives.Memory.Alloc((uint)s.maximumLength + 1);
 		}
 
 		public unsafe void rctor()
