@@ -1,5 +1,3 @@
-using System.Runtime.CompilerServices;
-using Eclr;
 namespace SYLAVIO_APILib
 {
 	/// <summary>
@@ -173,9 +171,9 @@ namespace SYLAVIO_APILib
 	/// </summary>
 	public enum HandleSelection : byte
 	{
-		THIS_THREAD = (byte)0U,
-		THIS_PROCESS = (byte)1U,
-		ROOT_PROCESS = (byte)3U,
+		THIS_THREAD = 0,
+		THIS_PROCESS = 1,
+		ROOT_PROCESS = 3,
 	}
 	public enum ADDRESS : byte
 	{
@@ -183,26 +181,26 @@ namespace SYLAVIO_APILib
 	}
 	public enum HandleType : ushort
 	{
-		INVALID_TYPE = (ushort)0U,
-		PROCESS_TYPE = (ushort)1U,
-		THREAD_TYPE = (ushort)2U,
-		MAILBOX_TYPE = (ushort)3U,
-		SEMAPHORE_TYPE = (ushort)4U,
-		REGION_TYPE = (ushort)5U,
-		SEGMENT_TYPE = (ushort)6U,
-		TYPEOBJ_TYPE = (ushort)7U,
-		PORT_TYPE = (ushort)9U,
+		INVALID_TYPE = 0,
+		PROCESS_TYPE = 1,
+		THREAD_TYPE = 2,
+		MAILBOX_TYPE = 3,
+		SEMAPHORE_TYPE = 4,
+		REGION_TYPE = 5,
+		SEGMENT_TYPE = 6,
+		TYPEOBJ_TYPE = 7,
+		PORT_TYPE = 9,
 		/// <summary>
 		/// POOL_TYPE and HEAP_TYPE are both 10, so a type check cannot tell them apart.
 		/// </summary>
-		POOL_TYPE = (ushort)10U,
-		HEAP_TYPE = (ushort)10U,
-		SERVICE_TYPE = (ushort)11U,
-		REFOBJ_TYPE = (ushort)12U,
-		ALARM_TYPE = (ushort)13U,
-		QUEUE_TYPE = (ushort)513U,
-		RSL_OBJECT_TYPE = (ushort)1281U,
-		RSL_REFERENCE_TYPE = (ushort)1282U,
+		POOL_TYPE = 10,
+		HEAP_TYPE = 10,
+		SERVICE_TYPE = 11,
+		REFOBJ_TYPE = 12,
+		ALARM_TYPE = 13,
+		QUEUE_TYPE = 513,
+		RSL_OBJECT_TYPE = 1281,
+		RSL_REFERENCE_TYPE = 1282,
 	}
 	/// <summary>
 	/// OBJECT_MAILBOX and FIFO_QUEUING are both 0, so they are the defaults when no flag is set.
@@ -210,19 +208,19 @@ namespace SYLAVIO_APILib
 	/// </summary>
 	public enum MailboxFlags : ushort
 	{
-		OBJECT_MAILBOX = (ushort)0U,
-		DATA_MAILBOX = (ushort)32U,
+		OBJECT_MAILBOX = 0,
+		DATA_MAILBOX = 32,
 		/// <summary>
 		/// The value 128 shares an enum with the flags, but combining it with them by OR sets bit
 		/// 7.
 		/// </summary>
-		MAX_DATA_MESSAGE_SIZE = (ushort)128U,
-		FIFO_QUEUING = (ushort)0U,
-		PRIORITY_QUEUING = (ushort)1U,
+		MAX_DATA_MESSAGE_SIZE = 128,
+		FIFO_QUEUING = 0,
+		PRIORITY_QUEUING = 1,
 	}
 	public enum SemaphoreFlags : ushort
 	{
-		FIFO_QUEUING = (ushort)0U,
-		PRIORITY_QUEUING = (ushort)1U,
+		FIFO_QUEUING = 0,
+		PRIORITY_QUEUING = 1,
 	}
 }

@@ -1,7 +1,5 @@
-using System.Runtime.CompilerServices;
 using System.Iec61131Lib;
 using Eclr;
-using SYLAVIO_APILib;
 namespace SYLAVIO_APILib
 {
 	/// <summary>
@@ -110,7 +108,7 @@ namespace SYLAVIO_APILib
 
 		public static byte InBYTE(ushort port)
 		{
-			return (byte)(0);
+			return 0;
 		}
 
 		public static ushort InHWORD(ushort port)
@@ -367,7 +365,7 @@ namespace SYLAVIO_APILib
 		[Managed]
 		public static ushort MAILBOX_DEPTH(byte n)
 		{
-			return (ushort)(((((byte)(n >> 1)) & 30)));
+			return (ushort)((n >> 1) & 30);
 		}
 
 		public static ushort CreateRtMailbox(ushort wMailboxFlags)
