@@ -42,10 +42,8 @@ namespace SYLAVIO_Template
 			strPath = new IecString80();
 			strPath.s.Init("SYLAVIO_Data");
 		
-			uint BUFFER_SIZE = DATA_BUFFER_SIZE;
-
 			// '_USR_' + 'SYLAVIO_Data' 메모리 생성
-			rmData = new RtMemory(BUFFER_SIZE, (byte)(ADDRESS.RT_ADDRESS_BOTH), strPath);
+			rmData = new RtMemory(DATA_BUFFER_SIZE, (byte)(ADDRESS.RT_ADDRESS_BOTH), strPath);
 
 			if (rmData.GetLastErr() != 0)
 			{

@@ -14,7 +14,7 @@ namespace SYLAVIO_Template
             
             switch (inState)
             {
-                case 0:
+                case CRTC.STS_INI:
                     {
                         fnCreateEventTime(EN_EVENT_NO.Task01, 1);
                         fnCreateEventTime(EN_EVENT_NO.Task02, 1);
@@ -29,7 +29,7 @@ namespace SYLAVIO_Template
                         next_state = On_Init();
                         break;
                     }
-                case 1:
+                case CRTC.STS_PRO:
                     {
                         fnRunEvent(EN_EVENT_NO.Task01);
                         fnRunEvent(EN_EVENT_NO.Task02);
@@ -44,12 +44,12 @@ namespace SYLAVIO_Template
                         next_state = On_Process();
                         break;
                     }
-                case 2:
+                case CRTC.STS_END:
                     {
                         next_state = On_End();
                         break;
                     }
-                case 3:
+                case CRTC.STS_ERR:
                     {
                         next_state = On_Err();
                         break;
@@ -85,7 +85,7 @@ namespace SYLAVIO_Template
         }
 
         private const int EVENT_TASK_COUNT = 9;
-        private const int MAX_EVENT_CYCLE = 2147483647;           // RT int_low의  최대값
+        private const int MAX_EVENT_CYCLE = int.MaxValue;           // RT int_low의  최대값
         private const int TASK_DISABLE = -1;
         
         enum EN_EVENT_NO

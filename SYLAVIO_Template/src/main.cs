@@ -126,7 +126,7 @@ namespace SYLAVIO_Template
             if (length > buf.s.maximumLength)
                 return buf;
 
-			readLength = (short)_fp.Read((void*)buf.s.GetIecString(), startIndex, length);
+			readLength = (short)_fp.Read(buf.s.GetIecString(), startIndex, length);
 
             // 리턴
             buf.s.currentLength = readLength;
@@ -153,7 +153,7 @@ namespace SYLAVIO_Template
             while (readBufferIndex <= buffer.s.maximumLength)
             {
                 // 1 Byte 문자 읽기
-                readLength = (uint)_fp.Read((void*)tempBuf.s.GetIecString(), readStartIndex, 1);
+                readLength = (uint)_fp.Read(tempBuf.s.GetIecString(), readStartIndex, 1);
 
                 // 읽은 길이가 0 일경우
                 if (readLength == 0)
@@ -165,7 +165,7 @@ namespace SYLAVIO_Template
                 if (*tempBuf.s.GetIecString() == 13)
                 {
 					// LF 시작값 찾기 위해 한번 더 읽기
-                    readLength = (uint)_fp.Read((void*)tempBuf.s.GetIecString(), readStartIndex, 1);
+                    readLength = (uint)_fp.Read(tempBuf.s.GetIecString(), readStartIndex, 1);
                     
 					// LF 이면 읽기를 종료 시킴
 					if (*tempBuf.s.GetIecString() == 10)
@@ -184,7 +184,7 @@ namespace SYLAVIO_Template
             }
 
 			// 마지막 길이에 NULL 문자 넣어줌
-			buffer.s.GetIecString()[readBufferIndex] = (byte)(0);
+			buffer.s.GetIecString()[readBufferIndex] = 0;
 			buffer.s.currentLength = (short)readBufferIndex;
 			
 			return buffer.s.currentLength;
@@ -322,7 +322,7 @@ namespace SYLAVIO_Template
 		/// <param name="Arr2"></param>
 		/// <param name="Array2Size"></param>
 		/// <returns></returns>
-		static unsafe int Convert2Drray(int Arr1, int Arr2, int Array2Size)
+		static unsafe int Convert2DArray(int Arr1, int Arr2, int Array2Size)
 		{
 			return CRTC.pData[Arr1 * Array2Size + Arr2];
 		}
@@ -357,7 +357,6 @@ namespace SYLAVIO_Template
 			// Parsing
 			int CSVIndex = 0;
 			int tempCsvLength;
-			bool temp;
 			IecString80 bufLine = new IecString80();
 			bufLine.s.Init("");
 			IecString80 bufFormat = new IecString80();
@@ -375,13 +374,13 @@ namespace SYLAVIO_Template
 				if ((CSVIndex + 1) * arraySize > (int)(CRTC.DATA_BUFFER_SIZE / sizeof(int)))
 					break;
 
-				tempCsvLength = (int)(FileAcc.ReadLine(ref bufLine));
+				tempCsvLength = FileAcc.ReadLine(ref bufLine);
 
 				// Line 이 없을 시
 				if (tempCsvLength <= 0)
 					break;
 
-				temp = FileAcc.Spilit(bufLine, (byte)','/* ',' */,
+				FileAcc.Spilit(bufLine, (byte)',',
 					ref SpiData, arraySize);
 
 				// 형변환
@@ -407,8 +406,8 @@ namespace SYLAVIO_Template
 
 
 			// 구조체 형변환
-			(*CRTC.pMArea).Array_0_0 = Convert2Drray(0, 0, arraySize);
-			(*CRTC.pMArea).Array_9_9 = Convert2Drray(9, 9, arraySize);
+			(*CRTC.pMArea).Array_0_0 = Convert2DArray(0, 0, arraySize);
+			(*CRTC.pMArea).Array_9_9 = Convert2DArray(9, 9, arraySize);
 			return next_state;
 		}
 
