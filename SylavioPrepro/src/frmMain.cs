@@ -20,7 +20,7 @@ namespace SylavioPrepro
         private void frmMain_Load(object sender, EventArgs e)
         {
             string strSearchDir = Application.StartupPath;
-            string strOutputDir = Application.StartupPath + @"\SylavioPrepro.log";
+            string strOutputFile = Application.StartupPath + @"\SylavioPrepro.log";
             string strMatchListFile = Application.StartupPath + @"\MatchList.txt";
 
             string[] strArgs = Environment.GetCommandLineArgs();
@@ -36,9 +36,9 @@ namespace SylavioPrepro
                     // gives "C:\out\SylavioPrepro.log". A folder that doesn't exist leaves the log in
                     // the startup folder.
                     if( strArgs[2][strArgs[2].Length-1] != Path.DirectorySeparatorChar ){
-                        strOutputDir = strArgs[2] + Path.DirectorySeparatorChar + @"SylavioPrepro.log";
+                        strOutputFile = strArgs[2] + Path.DirectorySeparatorChar + @"SylavioPrepro.log";
                     } else {
-                        strOutputDir = strArgs[2] + @"SylavioPrepro.log";
+                        strOutputFile = strArgs[2] + @"SylavioPrepro.log";
                     }
                 }
             }
@@ -55,9 +55,9 @@ namespace SylavioPrepro
             foreach( string line in readLines ){
                 if( line.Trim() != "" ){
                     if( strTargetSample == "" ){
-                        strTargetSample = @"\b" + line.ToString() + @"\b";
+                        strTargetSample = @"\b" + line + @"\b";
                     } else {
-                        strTargetSample = strTargetSample + @"|\b" + line.ToString() + @"\b";
+                        strTargetSample = strTargetSample + @"|\b" + line + @"\b";
                     }
                 }
             }
@@ -75,8 +75,8 @@ namespace SylavioPrepro
 
             bool bWriteOneFlag = false;
 
-            using (StreamWriter FileSkWriter = new StreamWriter(strOutputDir, false, Encoding.GetEncoding("Shift_JIS"))) {
-                FileSkWriter.WriteLine("===== {0} [{1}] =====", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), strSearchDir);
+            using (StreamWriter LogWriter = new StreamWriter(strOutputFile, false, Encoding.GetEncoding("Shift_JIS"))) {
+                LogWriter.WriteLine("===== {0} [{1}] =====", DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"), strSearchDir);
 
                 DirectoryInfo parentDir = new DirectoryInfo(strSearchDir);
 
@@ -101,7 +101,7 @@ namespace SylavioPrepro
                         // Only the first match in a line is logged.
                         Match match = r.Match( line );
                         if( match.Success ) {
-                            FileSkWriter.WriteLine("{0}:[{1}]:\t{2}", System.IO.Path.GetFileName(file) + "(" + nRowsCount.ToString() + ")", match.Value.ToString(), line.ToString());
+                            LogWriter.WriteLine("{0}:[{1}]:\t{2}", System.IO.Path.GetFileName(file) + "(" + nRowsCount.ToString() + ")", match.Value, line);
                             bWriteOneFlag = true;
                         }
                     }
@@ -109,7 +109,7 @@ namespace SylavioPrepro
             }
             // The log is created before scanning, so it exists even when nothing matched. It is
             // removed here in that case.
-            if( (bWriteOneFlag == false) && (File.Exists( strOutputDir )==true) ) File.Delete( strOutputDir );
+            if( (bWriteOneFlag == false) && (File.Exists( strOutputFile )==true) ) File.Delete( strOutputFile );
             Close();
         }
     }
